@@ -37,6 +37,8 @@ public class SceneManager : MonoBehaviour {
     /// </summary>
     public InterstitialAd CreateAndLoadInterstitial()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
 
         // Called when an ad request has successfully loaded.

@@ -39,6 +39,8 @@ public class SceneManager2 : MonoBehaviour {
     /// </summary>
     public InterstitialAd CreateAndLoadInterstitial()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
 
         // Called when an ad request has successfully loaded.

@@ -38,6 +38,8 @@ public class SceneManager3 : MonoBehaviour {
     /// </summary>
     public InterstitialAd CreateAndLoadInterstitial()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
 
         // Called when an ad request has successfully loaded.
