@@ -25,11 +25,11 @@ public class Showsongnotes : MonoBehaviour {
 	}
 	
 	void OnMouseDown () {
-		float i  = Random.Range(0f,1f);
-		float i1  = Random.Range(0f,1f);
-		float i2  = Random.Range(0f,1f);
+		float r = Random.Range(0f,1f);
+		float g = Random.Range(0f,1f);
+		float b = Random.Range(0f,1f);
 		// Each channel is uniform in 0..1 with alpha 1, so the flash is always opaque.
-		Color color = new Color(i, i1, i2, 1f);
+		Color color = new Color(r, g, b, 1f);
 		GetComponent<Renderer>().material.color = color;  	
 		// Runs before the new text is instantiated, so only earlier copies are found and removed.
 		Deleteclone ();

@@ -45,10 +45,10 @@ public class Spawner1 : MonoBehaviour {
 	/// </summary>
 	void OnMouseEnter(){
 		Spawn ();
-		float i  = Random.Range(0f,1f);
-		float i1  = Random.Range(0f,1f);
-		float i2  = Random.Range(0f,1f);
-		Color color = new Color(i, i1, i2, 1f);
+		float r = Random.Range(0f,1f);
+		float g = Random.Range(0f,1f);
+		float b = Random.Range(0f,1f);
+		Color color = new Color(r, g, b, 1f);
 		GetComponent<Renderer>().material.color = color; 
 		
 		AudioSource.PlayClipAtPoint(sound, new Vector3 (0,0,-10f));
@@ -59,10 +59,10 @@ public class Spawner1 : MonoBehaviour {
 	
 	void OnMouseDown(){
 		Spawn ();
-		float i  = Random.Range(0f,1f);
-		float i1  = Random.Range(0f,1f);
-		float i2  = Random.Range(0f,1f);
-		Color color = new Color(i, i1, i2, 1f);
+		float r = Random.Range(0f,1f);
+		float g = Random.Range(0f,1f);
+		float b = Random.Range(0f,1f);
+		Color color = new Color(r, g, b, 1f);
 		GetComponent<Renderer>().material.color = color; 
 		
 		AudioSource.PlayClipAtPoint(sound, new Vector3 (0,0,-10f));

@@ -18,10 +18,10 @@ public class Tomusicnotes : MonoBehaviour {
 	
 	void OnMouseDown () {
 		GetComponent<AudioSource>().Play();
-		float i  = Random.Range(0f,1f);
-		float i1  = Random.Range(0f,1f);
-		float i2  = Random.Range(0f,1f);
-		Color color = new Color(i, i1, i2, 1f);
+		float r = Random.Range(0f,1f);
+		float g = Random.Range(0f,1f);
+		float b = Random.Range(0f,1f);
+		Color color = new Color(r, g, b, 1f);
 		GetComponent<Renderer>().material.color = color;  	
 		// LoadLevel finishes at the end of the frame, so ShowAd still runs in this call.
 		Application.LoadLevel("1Pianoscene");
