@@ -5,8 +5,8 @@ public class Screensleep : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    // -1 means never sleep; the setting is global and outlives this scene.
-	    Screen.sleepTimeout = -1;	
+	    // The setting is global and outlives this scene.
+	    Screen.sleepTimeout = SleepTimeout.NeverSleep;	
 	}
 	
 	// Update is called once per frame

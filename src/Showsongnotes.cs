@@ -35,7 +35,7 @@ public class Showsongnotes : MonoBehaviour {
 		Deleteclone ();
 		AudioSource.PlayClipAtPoint(Songsound, new Vector3 (0,0,-10f));
 		iTween.PunchScale(gameObject, new Vector3 (0.2f,0.2f,0f),0.3f);
-		Instantiate(Songtext,new Vector3 (0,0.9f,0),Quaternion.Euler(0,0,0));
+		Instantiate(Songtext,new Vector3 (0,0.9f,0),Quaternion.identity);
 
 	
 	}

@@ -23,17 +23,6 @@ namespace UnityEngine {
 		public float x, y, z, w;
 
 		public static Quaternion identity => new Quaternion { w = 1 };
-
-		// Rotates about z, then x, then y, by degrees.
-		public static Quaternion Euler (float x, float y, float z) {
-			double cx = Math.Cos (x * Math.PI / 360), sx = Math.Sin (x * Math.PI / 360);
-			double cy = Math.Cos (y * Math.PI / 360), sy = Math.Sin (y * Math.PI / 360);
-			double cz = Math.Cos (z * Math.PI / 360), sz = Math.Sin (z * Math.PI / 360);
-			return new Quaternion {
-				x = (float)(cy * sx * cz + sy * cx * sz), y = (float)(sy * cx * cz - cy * sx * sz),
-				z = (float)(cy * cx * sz - sy * sx * cz), w = (float)(cy * cx * cz + sy * sx * sz)
-			};
-		}
 	}
 
 	public struct Color {
@@ -181,6 +170,10 @@ namespace UnityEngine {
 
 	public static class Screen {
 		public static int sleepTimeout = -2;
+	}
+
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
 	}
 
 	public enum KeyCode { None, Escape }
